@@ -254,16 +254,15 @@ namespace TestDataGenerator.DataPrep
         }
 
         /// <summary>
-        /// Attaches the local UTC offset for that date, so daylight-saving changes alter the
-        /// suffix. TimeSpan.ToString writes the offset as hh:mm:ss with no plus sign, for example
-        /// 2024-03-01T00:00:00.000-05:00:00.
+        /// Attaches the local UTC offset for that date as a signed hh:mm, so daylight-saving
+        /// changes alter the suffix, for example 2024-03-01T00:00:00.000-05:00.
         /// </summary>
         public string GetCustomDateTime(DateTime startDate)
         {
 
             TimeZoneInfo localZone = TimeZoneInfo.Local;
             DateTimeOffset dateTimeOffset = new DateTimeOffset(startDate, localZone.GetUtcOffset(startDate));
-            return $"{dateTimeOffset.Year}-{dateTimeOffset.Month:D2}-{dateTimeOffset.Day:D2}T{dateTimeOffset.Hour:D2}:{dateTimeOffset.Minute:D2}:{dateTimeOffset.Second:D2}.{dateTimeOffset.Millisecond:D3}{dateTimeOffset.Offset}";
+            return $"{dateTimeOffset.Year}-{dateTimeOffset.Month:D2}-{dateTimeOffset.Day:D2}T{dateTimeOffset.Hour:D2}:{dateTimeOffset.Minute:D2}:{dateTimeOffset.Second:D2}.{dateTimeOffset.Millisecond:D3}{dateTimeOffset:zzz}";
         }        
     }
 }
