@@ -46,8 +46,7 @@ namespace Data_Generation_App
             List<MeterData> meterDataLst = new List<MeterData>();
             foreach (string item in utilist)
             {
-                MeterData meterData = new MeterData();
-                meterData = prep.GenerateMeterData(item);
+                MeterData meterData = prep.GenerateMeterData(item);
                 meterDataLst.Add(meterData);
             }
             rootObject.MeterDataList = meterDataLst;
@@ -69,7 +68,7 @@ namespace Data_Generation_App
             // Ticks make the name unique for each run. The file is written relative to the current
             // directory and nothing is overwritten.
             string fileName = "TestDataOutput_" + DateTime.Now.Ticks.ToString() + ".xml";
-            var serializer = new XmlSerializer(typeof(SSNExportDocument));
+            XmlSerializer serializer = new XmlSerializer(typeof(SSNExportDocument));
             // Save to XML file
             TextWriter textWriter = new StreamWriter(fileName);
             serializer.Serialize(textWriter, rootObject);
